@@ -1,0 +1,42 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
+/// <summary>
+/// The start: registers the scenes, opens the splash and runs frames on typed commands:
+/// "touch X Y" (a touch at screen pixel X, Y), "wait S" (S seconds of frames) and "quit".
+/// </summary>
+public static class Program
+{
+	public static void Main()
+	{
+		Scenes.Register();
+		Host.Start("0_Splash");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) continue;
+			if (words[0] == "quit") break;
+			if (words[0] == "touch" && words.Length == 3) Host.Touch(Number(words[1]), Number(words[2]));
+			else if (words[0] == "wait" && words.Length == 2) Host.Run(Number(words[1]));
+			else
+			{
+				Console.WriteLine("commands: touch X Y, wait S, quit");
+				continue;
+			}
+			GameObject hud = GameObject.Find("GUIManager");
+			if (hud)
+			{
+				GUIManager gui = hud.GetComponent<GUIManager>();
+				Console.WriteLine(FormattableString.Invariant($"coins_available {gui.coins_available}, star_display {GUIManager.star_display}, level_bucket {gui.level_bucket}, coin_drop_at_exact_location {gui.coin_drop_at_exact_location}, shake_power_meter_incrementer {gui.shake_power_meter_incrementer:0.###}, show_out_of_coin_popup {gui.show_out_of_coin_popup}"));
+			}
+		}
+		Host.Quit();
+	}
+
+	static float Number(string word)
+	{
+		return float.Parse(word, CultureInfo.InvariantCulture);
+	}
+}
