@@ -653,13 +653,13 @@ public class Coin_Donater : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// After 3 s, closes the combo window. The bonus roll runs only if the combo stayed at exactly
-	/// one coin. The count is always reset to 0 so the next coin starts a new combo.
+	/// After 3 s, closes the combo window. The bonus roll runs for the combo size the window closed
+	/// on. The count is always reset to 0 so the next coin starts a new combo.
 	/// </summary>
 	public IEnumerator Timer()
 	{
 		yield return new WaitForSeconds(3f);
-		if(numberOfCoinsDropped == 1)
+		if(numberOfCoinsDropped >= 1)
 		{
 			StartCoroutine(InstantiateFunctionality());	
 		}
