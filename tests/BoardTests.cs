@@ -50,7 +50,7 @@ public class BoardTests : Play
 			Tray.coin_attack_texture, Tray.coin_attack_texture, Tray.coin_texture };
 		foreach (Texture2D texture in expected)
 		{
-			Drop(Tray.GoldCoin, 0, -1.8f);
+			Drop(Tray.GoldCoin);
 			Host.Run(0.3f);
 			Assert.Same(texture, Tray.coin_popup.guiTexture.texture);
 		}

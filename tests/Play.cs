@@ -27,7 +27,7 @@ public abstract class Play
 	}
 
 	// A copy placed as the game places one; by default just above the tray.
-	protected static GameObject Drop(GameObject prefab, float x = 0, float y = -1.5f, float z = -21)
+	protected static GameObject Drop(GameObject prefab, float x = 0, float y = -1.8f, float z = -21)
 	{
 		return (GameObject)Object.Instantiate(prefab, new Vector3(x, y, z), Quaternion.identity);
 	}
@@ -36,10 +36,11 @@ public abstract class Play
 
 	protected static int Made(string name) { return Host.Log.Count(printed => printed.StartsWith("made " + name + "(Clone) ")); }
 
-	protected static float RunUntil(string line)
+	// Runs frames until a line starting so is printed; the game time then.
+	protected static float RunUntil(string start)
 	{
-		for (int frame = 0; frame < 3000 && !Host.Log.Contains(line); frame++) Host.Run(1 / 60f);
-		Assert.Contains(line, Host.Log);
+		for (int frame = 0; frame < 3000 && !Host.Log.Any(line => line.StartsWith(start)); frame++) Host.Run(1 / 60f);
+		Assert.Contains(Host.Log, line => line.StartsWith(start));
 		return Time.time;
 	}
 }
