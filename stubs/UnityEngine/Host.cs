@@ -74,6 +74,7 @@ namespace UnityEngine
 			routines.Clear();
 			doomed.Clear();
 			Physics.touching.Clear();
+			nextScene = null;
 			Print("scene " + scene);
 			scenes[scene]();
 			foreach (MonoBehaviour behaviour in Behaviours()) Send(behaviour, "Awake");
@@ -104,11 +105,7 @@ namespace UnityEngine
 				foreach (Transform child in obj.transform.Children()) doomed.Add(child.gameObject);
 				Print("destroyed " + obj.name);
 			}
-			if (nextScene != null)
-			{
-				Load(nextScene);
-				nextScene = null;
-			}
+			if (nextScene != null) Load(nextScene);
 			Time.frame++;
 		}
 
