@@ -88,7 +88,7 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 
 		// The copy's fields stay as they are, but it belongs to the copied object.
-		internal virtual Component CopyFor(GameObject owner)
+		internal Component CopyFor(GameObject owner)
 		{
 			Component copy = (Component)MemberwiseClone();
 			copy.gameObject = owner;
