@@ -89,7 +89,7 @@ public class SpecialTests : Play
 		Assert.Single(GameObject.FindGameObjectsWithTag("gift"));
 		Assert.Equal(1, Count("sound giant_coin"));
 		RunUntil("made BigGoldCoin(Clone) (");
-		Assert.Contains(", 20.0, ", Host.Log.Last());
+		Assert.Contains(", 20.0, ", Host.Log.First(line => line.StartsWith("made BigGoldCoin(Clone) (")));
 		Assert.Equal(-500, Physics.gravity.y);
 		RunUntil("vibrate");
 		Assert.Equal(-90, Physics.gravity.y);

@@ -199,6 +199,5 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static int GetInt(string key) { return HasKey(key) ? int.Parse(values[key]) : 0; }
-		public static string GetString(string key) { return HasKey(key) ? values[key] : ""; }
 	}
 }
