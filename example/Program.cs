@@ -18,8 +18,9 @@ public static class Program
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) continue;
 			if (words[0] == "quit") break;
-			if (words[0] == "touch" && words.Length == 3) Host.Touch(Number(words[1]), Number(words[2]));
-			else if (words[0] == "wait" && words.Length == 2) Host.Run(Number(words[1]));
+			float x, y;
+			if (words[0] == "touch" && words.Length == 3 && Number(words[1], out x) && Number(words[2], out y)) Host.Touch(x, y);
+			else if (words[0] == "wait" && words.Length == 2 && Number(words[1], out x)) Host.Run(x);
 			else
 			{
 				Console.WriteLine("commands: touch X Y, wait S, quit");
@@ -35,8 +36,8 @@ public static class Program
 		Host.Quit();
 	}
 
-	static float Number(string word)
+	static bool Number(string word, out float number)
 	{
-		return float.Parse(word, CultureInfo.InvariantCulture);
+		return float.TryParse(word, CultureInfo.InvariantCulture, out number);
 	}
 }
