@@ -179,9 +179,10 @@ public class Coin_Donater : MonoBehaviour
 			i=0;
       
             local_gift_position = new Vector3(Random.Range(-9.797926f,10.368f), 20, Random.Range(-16.83576f,10.05223f));
-            parent_GameObject = (GameObject)Instantiate(SilverBigCoin, new Vector3(Random.Range(-9.797926f, 10.368f), 10, Random.Range(-16.83576f, 10.05223f)), Quaternion.identity);
+            parent_GameObject = (GameObject)Instantiate(SilverBigCoin, new Vector3(local_gift_position.x, 10, local_gift_position.z), Quaternion.identity);
             StartCoroutine(sound_manager.Play_Respective_Sound(9));
             child_GameObject = (GameObject)Instantiate(prizes_effect, new Vector3(local_gift_position.x, 10, local_gift_position.z), Quaternion.identity);
+            child_GameObject.transform.parent = parent_GameObject.transform;
 			Destroy(collInfo.gameObject);
 		}
 		else if (collInfo.gameObject.tag == "CoinShower")
@@ -218,8 +219,8 @@ public class Coin_Donater : MonoBehaviour
               child_GameObject.transform.parent = parent_GameObject.transform;
         }
 				
-              // Uses whatever position was last stored in specialCoinRunTimeTransform, not the
-              // collided object's position.
+              // The special coin falls with the shower, in the gold coins' spawn area.
+              specialCoinRunTimeTransform = new Vector3(Random.Range(11.57829f,-11.17152f), 20, Random.Range(28.38765f,14.11805f));
               Instantiate(runtimeSpecalCoins[Random.Range(0,7)], specialCoinRunTimeTransform, Quaternion.identity);
               StartCoroutine(sound_manager.Play_Respective_Sound(15));
               Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
@@ -255,6 +256,7 @@ public class Coin_Donater : MonoBehaviour
             // The big coin drop only happens while GameStart is false.
             if (GUI_Manager_ref.GameStart == false)
                 StartCoroutine(Instantiate_Big_Coin());
+            Destroy(collInfo.gameObject);
 		}
 		
 		// Layers 8–18 are prize items. Each layer scores into its own four-slot array by colour: 0
