@@ -44,7 +44,6 @@ public class GameManager : MonoBehaviour
 
 	void Update () 
 	{
-		bool bm = true;
 		// Only the first touch is read, and only while notTouch is true.
 		if (Input.touchCount > 0 && notTouch == true) 
 		{
@@ -52,7 +51,7 @@ public class GameManager : MonoBehaviour
 			// A drop needs a new touch whose ray hits a collider tagged Instantiate_Position.
 			if (touchRef.phase == TouchPhase.Began && Physics.Raycast(Camera.main.ScreenPointToRay(touchRef.position), out hit) && hit.collider.tag == "Instantiate_Position")
 			{
-				if(tapHere_ref.renderer.enabled==bm)
+				if(tapHere_ref.renderer.enabled)
 					tapHere_ref.renderer.enabled=false;
 				if(hit.collider.gameObject.name=="Top-2")
 				{
