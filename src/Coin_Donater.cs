@@ -30,7 +30,7 @@ public class Coin_Donater : MonoBehaviour
 	GameObject parent_GameObject;
     GameObject child_GameObject;
     public GUIManager GUI_Manager_ref;
-    Vector3 specialCoinRunTimeTransform;
+    Vector3 specialCoinRunTimePosition;
     public Vector3 local_gift_position;
     public Animation animation_of_walls;
 
@@ -167,12 +167,12 @@ public class Coin_Donater : MonoBehaviour
 				{
 					break;
 				}
-                specialCoinRunTimeTransform = (Vector3)objCoins.transform.position;
+                specialCoinRunTimePosition = objCoins.transform.position;
                 Destroy(objCoins);
                 // Random.Range(0, 7) picks 0..6, so runtimeSpecalCoins needs at least 7 entries.
-                Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                 StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                 StartCoroutine(sound_manager.Play_Respective_Sound(9));
                 i++;
 			}
@@ -220,10 +220,10 @@ public class Coin_Donater : MonoBehaviour
         }
 				
               // The special coin falls with the shower, in the gold coins' spawn area.
-              specialCoinRunTimeTransform = new Vector3(Random.Range(11.57829f,-11.17152f), 20, Random.Range(28.38765f,14.11805f));
-              Instantiate(runtimeSpecalCoins[Random.Range(0,7)], specialCoinRunTimeTransform, Quaternion.identity);
+              specialCoinRunTimePosition = new Vector3(Random.Range(11.57829f,-11.17152f), 20, Random.Range(28.38765f,14.11805f));
+              Instantiate(runtimeSpecalCoins[Random.Range(0,7)], specialCoinRunTimePosition, Quaternion.identity);
               StartCoroutine(sound_manager.Play_Respective_Sound(15));
-              Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+              Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
             }
 			
 			Destroy(collInfo.gameObject);
@@ -687,7 +687,7 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         // The gold coin is destroyed even when the check below blocks the special
                         // coin, so the coin can be lost without a replacement.
                         Destroy(specialCoinRunTimeGameObject);
@@ -695,9 +695,9 @@ public class Coin_Donater : MonoBehaviour
                         // the board.
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 				
@@ -710,13 +710,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 				
@@ -743,13 +743,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-						specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+						specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 					
@@ -794,13 +794,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 			}
@@ -822,13 +822,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 			}
@@ -850,13 +850,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("CoinGift(Clone)") && !GameObject.Find("CoinShower(Clone)") && !GameObject.Find("CoinWalls(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 				
@@ -870,12 +870,12 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         // This spawn skips the bonus-clone check used in the first conversion.
-                        Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                        Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                         StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                        Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                        Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
 					}
 				
 		}
@@ -896,13 +896,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("CoinGift(Clone)") && !GameObject.Find("CoinShower(Clone)") && !GameObject.Find("CoinWalls(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 				
@@ -914,11 +914,11 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
-                        Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                        Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                         StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                        Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                        Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
 					}
 				
 		}
@@ -939,13 +939,13 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
                         if (!GameObject.Find("BonusCoin(Clone)") && !GameObject.Find("BonusXp15(Clone)") && !GameObject.Find("BonusXp30(Clone)") && !GameObject.Find("CoinGift(Clone)") && !GameObject.Find("CoinShower(Clone)") && !GameObject.Find("CoinWalls(Clone)") && !GameObject.Find("GiantCoin(Clone)"))
                         {
-                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                             StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                            Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                            Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
                         }
 					}
 				
@@ -957,11 +957,11 @@ public class Coin_Donater : MonoBehaviour
 					if(GoldCoin_Main)
 					{
 						specialCoinRunTimeGameObject = GoldCoin_Main;
-				        specialCoinRunTimeTransform = specialCoinRunTimeGameObject.transform.position;
+				        specialCoinRunTimePosition = specialCoinRunTimeGameObject.transform.position;
                         Destroy(specialCoinRunTimeGameObject);
-                        Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimeTransform, Quaternion.identity);
+                        Instantiate(runtimeSpecalCoins[Random.Range(0, 7)], specialCoinRunTimePosition, Quaternion.identity);
                         StartCoroutine(sound_manager.Play_Respective_Sound(15));
-                        Instantiate(prizes_effect, specialCoinRunTimeTransform, Quaternion.identity);
+                        Instantiate(prizes_effect, specialCoinRunTimePosition, Quaternion.identity);
 					}
 				
 		}
