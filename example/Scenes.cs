@@ -76,8 +76,8 @@ public static class Scenes
 		donater.runtimeGiftsInstantiate = new GameObject[prizes.Length * colours.Length];
 		for (int i = 0; i < donater.runtimeGiftsInstantiate.Length; i++)
 		{
-			donater.runtimeGiftsInstantiate[i] = Body(colours[i % 4] + prizes[i / 4], "gift", 2, 2);
-			donater.runtimeGiftsInstantiate[i].layer = 8 + i / 4;
+			donater.runtimeGiftsInstantiate[i] = Body(colours[i % colours.Length] + prizes[i / colours.Length], "gift", 2, 2);
+			donater.runtimeGiftsInstantiate[i].layer = 8 + i / colours.Length;
 		}
 		donater.prizes_effect = Host.Prefab("PrizesEffect");
 		Effect(donater.prizes_effect, 1);
