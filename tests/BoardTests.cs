@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J6-J8, J11, J15: the pusher, the tray's scoring and combos, the bonus rolls, prizes and the destroyer.
+// The pusher, the tray's scoring and combos, the bonus rolls, prizes and the destroyer.
 public class BoardTests : Play
 {
 	static GameObject Prize(string name) { return Tray.runtimeGiftsInstantiate.First(prize => prize.name == name); }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J9, J10, J12: special coins, the giant coin's big drop and saving the board on quit.
+// Special coins, the giant coin's big drop and saving the board on quit.
 public class SpecialTests : Play
 {
 	static GameObject Special(string name) { return Tray.runtimeSpecalCoins.First(special => special.name == name); }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J1-J5, J13, J14: the start, taps on the drop zones, their slots, one-shot effects and sounds.
+// The start, taps on the drop zones, their slots, one-shot effects and sounds.
 public class StartTests : Play
 {
 	[Fact]
